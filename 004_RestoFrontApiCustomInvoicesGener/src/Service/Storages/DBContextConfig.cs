@@ -11,6 +11,8 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Storages
             // Applied through DbConfigurationType on PluginDbContext; maps the SQL Server Compact
             // 4.0 provider.
             SetProviderServices("System.Data.SqlServerCe.4.0", System.Data.Entity.SqlServerCompact.SqlCeProviderServices.Instance);
+            SetProviderFactory("System.Data.SqlServerCe.4.0", System.Data.SqlServerCe.SqlCeProviderFactory.Instance);
+            SetDefaultConnectionFactory(new System.Data.Entity.Infrastructure.SqlCeConnectionFactory("System.Data.SqlServerCe.4.0"));
         }
     }
 }
