@@ -72,5 +72,17 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Models
         /// rate 0 gives 0.
         /// </summary>
         public decimal CalculateNetTax() => ResultSum * TaxRate / (100 + TaxRate);
+        /// <summary>
+        /// Unit price less the VAT it contains: Price 123 at rate 23 gives 100.
+        /// </summary>
+        public decimal NetUnitPrice => Price * 100 / (100 + TaxRate);
+        /// <summary>
+        /// ResultSum less the VAT it contains.
+        /// </summary>
+        public decimal GetNetTotal() => ResultSum - CalculateNetTax();
+        /// <summary>
+        /// The VAT contained in ResultSum.
+        /// </summary>
+        public decimal GetVatAmount() => CalculateNetTax();
     }
 }

@@ -12,11 +12,18 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Models
         [JsonProperty("Modifiers")]
         public IEnumerable<BaseItem> Modifiers { get; protected set; }
         [JsonConstructor]
-        protected Order(string name, string code, string measuringUnitName, decimal quantity, decimal price, decimal resultSum, decimal vatRate, IEnumerable<BaseItem> modifiers) :
-            base(name, code, measuringUnitName, quantity, price, resultSum, vatRate)
+        protected Order(string name, string articleNumber, string measure, decimal volume, decimal price, decimal cost, decimal vatPercent, IEnumerable<BaseItem> modifiers) :
+            base(name, articleNumber, measure, volume, price, cost, vatPercent)
         {
             Modifiers = modifiers;
         }
+
+        /// <summary>
+        /// Net, VAT and gross amounts of the line together with its modifiers.
+        /// </summary>
+        public decimal NetTotal => GetNetTotal() + Modifiers.Sum(modifier => modifier.GetNetTotal());
+        public decimal VatTotal => GetVatAmount() + Modifiers.Sum(modifier => modifier.GetVatAmount());
+        public decimal GrossTotal => NetTotal + VatTotal;
 
         internal static Order CreateNewProduct(string name, string code, string measuringUnitName, decimal quantity, decimal price, decimal resultSum, decimal vatRate, IEnumerable<BaseItem> modifiers)
         {
