@@ -4,7 +4,7 @@ using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
 using Resto.Front.Api.BanquetInvoicesPrinting.Extensions;
 using Resto.Front.Api.BanquetInvoicesPrinting.Interfaces;
-using Resto.Front.Api.BanquetInvoicesPrinting.Models;
+using Resto.Front.Api.CustomInvoicesGeneratorPlugin.Models;
 using Resto.Front.Api.BanquetInvoicesPrinting.Resource;
 using Resto.Front.Api.Data.Orders;
 
@@ -85,7 +85,7 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
                 AddRows(productTable, null, counter.ToString(), 
                     product.Name.Substring(), product.MeasuringUnitName ?? "serv", 
                     product.Quantity.ToString(), product.NetUnitPrice.ToString("F2"), 
-                    netTotal.ToString("F2"), product.VatRate +"%",
+                    netTotal.ToString("F2"), product.TaxRate +"%",
                     vatAmount.ToString("F2"), grossTotal.ToString("F2"));
                 counter += 1;
                 foreach (var modifier in product.Modifiers)
@@ -96,7 +96,7 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
                     AddRows(productTable, null, counter.ToString(), 
                         modifier.Name ?? "NoName", modifier.MeasuringUnitName ?? "serv",
                         modifier.Quantity.ToString(), modifier.NetUnitPrice.ToString("F2"), 
-                        modNetTotal.ToString("F2"), modifier.VatRate + "%",
+                        modNetTotal.ToString("F2"), modifier.TaxRate + "%",
                         modVatAmount.ToString("F2"), modGrossTotal.ToString("F2"));
                     counter += 1;
                 }
@@ -124,7 +124,7 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
                 ParagraphAlignment.Right, true, Colors.LightGray);
 
             // One subtotal row per distinct VAT rate; example: items at 8% and 23% give two rows.
-            var groupedProduct = products.GroupBy(x => x.VatRate).Select(group =>
+            var groupedProduct = products.GroupBy(x => x.TaxRate).Select(group =>
             {
                 var totalRateNetValue = group.Sum(p => p.NetTotal);
                 var totalRateVatAmount = group.Sum(p => p.VatTotal);

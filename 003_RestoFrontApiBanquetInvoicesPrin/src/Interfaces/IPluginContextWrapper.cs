@@ -1,0 +1,7 @@
+namespace Resto.Front.Api.BanquetInvoicesPrinting.Interfaces
+{
+    internal interface IPluginContextWrapper
+    {
+        ILog Log { get; }
+    }
+}
