@@ -100,6 +100,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 					item.TaxRate.ToString(),
 					item.ResultSum.ToString("F2")
 				);
+				i++;
 
 				// Modifier rows follow their dish and share the running counter, so the counter
 				// rises once per modifier and once more per dish.
@@ -120,8 +121,6 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 					);
 					i++;
 				}
-				
-				i++;
 			}
 			FillTotals(productsTable, products);
 
@@ -149,13 +148,13 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 				ParagraphAlignment.Right,
 				true);
 
-			var grouping = products.GroupBy(x => x.TaxRate)
+			var grouping = products.Concat<BaseItem>(products.SelectMany(p => p.Modifiers)).GroupBy(x => x.TaxRate)
 				.Select(
 					group => new
 					{
 						VatRate = group.Key,
-						TaxBase = group.Sum(p => p.TaxRate),
-						Vat = group.Sum(p => p.Price),
+						TaxBase = group.Sum(p => p.ResultSum - p.CalculateNetTax()),
+						Vat = group.Sum(p => p.CalculateNetTax()),
 						NetTax = group.Sum(p => p.CalculateNetTax())
 					}
 				);
