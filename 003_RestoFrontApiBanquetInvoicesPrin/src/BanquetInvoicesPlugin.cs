@@ -26,18 +26,22 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting
 
         public BanquetInvoicesPlugin()
         {
-            // The section builders run in the order they are registered: the invoice from top to bottom.
-            _services = new ServiceCollection()
-                .AddSingleton<IPluginContextWrapper, PluginContextWrapper>()
-                .AddSingleton<IInvoiceSectionBuilder, HeaderSectionBuilder>()
-                .AddSingleton<IInvoiceSectionBuilder, SellerBuyerSectionBuilder>()
-                .AddSingleton<IInvoiceSectionBuilder, ProductsSectionBuilder>()
-                .AddSingleton<IInvoiceSectionBuilder, FooterSectionBuilder>()
-                .AddSingleton<IInvoiceSectionBuilder, FooterEndSectionBuilder>()
-                .AddSingleton<IProFormaInvoiceBuilder, ProFormaInvoiceBuilder>()
-                .BuildServiceProvider();
+            _services = CreateServices();
             _button = PluginContext.Operations.AddButtonToOrderEditScreen(ButtonCaption, x => SaveInvoice(x.order));
         }
+
+        /// <summary>
+        /// The section builders run in the order they are registered: the invoice from top to bottom.
+        /// </summary>
+        internal static ServiceProvider CreateServices() => new ServiceCollection()
+            .AddSingleton<IPluginContextWrapper, PluginContextWrapper>()
+            .AddSingleton<IInvoiceSectionBuilder, HeaderSectionBuilder>()
+            .AddSingleton<IInvoiceSectionBuilder, SellerBuyerSectionBuilder>()
+            .AddSingleton<IInvoiceSectionBuilder, ProductsSectionBuilder>()
+            .AddSingleton<IInvoiceSectionBuilder, FooterSectionBuilder>()
+            .AddSingleton<IInvoiceSectionBuilder, FooterEndSectionBuilder>()
+            .AddSingleton<IProFormaInvoiceBuilder, ProFormaInvoiceBuilder>()
+            .BuildServiceProvider();
 
         private void SaveInvoice(IOrder order)
         {
