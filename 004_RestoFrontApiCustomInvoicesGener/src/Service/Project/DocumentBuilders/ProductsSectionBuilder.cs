@@ -153,7 +153,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 					group => new
 					{
 						VatRate = group.Key,
-						TaxBase = group.Sum(p => p.ResultSum - p.CalculateNetTax()),
+						TaxBase = group.Sum(p => p.GetNetTotal()),
 						Vat = group.Sum(p => p.CalculateNetTax()),
 						NetTax = group.Sum(p => p.CalculateNetTax())
 					}
