@@ -40,7 +40,7 @@ namespace Tests
             {
                 "Sample Bistro Ltd", "1 Market Square, Krakow", "Anna Nowak", "001|#001", "ORIGINAL",
                 $"Invoice № {order["Cheque"]["EInvoiceNumber"]}",
-                "Tomato soup|2 X 27.00 ", "|27.00 VAT B 8%", "Croutons|2 X 2.70  ", "|2.70 VAT B 8%",
+                "Tomato soup|2 X 27.00 ", "|54.00 VAT B 8%", "Croutons|2 X 2.70  ", "|5.40 VAT B 8%",
                 "Pizza half and half|1 X 40.00 ", "|40.00 VAT A 23%", "Table service|1 X 12.30 ", "|12.30 VAT A 23%",
                 "---", "Total|111.70", "Card|100.00", "Cash|11.70",
                 "Seller: Anna Nowak", "Recipient: Buyer Company SA", "Buyer:",
@@ -164,9 +164,9 @@ namespace Tests
 
             var rows = TestHost.Rows(container.Services.GetRequiredService<IInvoiceA4Generator>().GenerateDocument(order, order.Cheque));
 
-            Assert.Contains("1|101|Tomato soup|pcs|2.00|27.00|27.00|8|54.00", rows);
-            Assert.Contains("2|901|Croutons|pcs|2.00|2.70|2.70|8|5.40", rows);
-            Assert.Contains("3|201|Pizza Margherita|pcs|0.50|40.00|-20.00|23|20.00", rows);
+            Assert.Contains("1|101|Tomato soup|pcs|2.00|27.00|0.00|8|54.00", rows);
+            Assert.Contains("2|901|Croutons|pcs|2.00|2.70|0.00|8|5.40", rows);
+            Assert.Contains("3|201|Pizza Margherita|pcs|0.50|40.00|0.00|23|20.00", rows);
             Assert.Contains("5|S1|Table service|default|1.00|12.30|0.00|23|12.30", rows);
             Assert.Contains("||||||55.00|8.00%|4.40", rows);
             Assert.Contains("||||||42.52|23.00%|9.78", rows);

@@ -10,7 +10,7 @@ internal static class GitVersionInformation {
     public static string Major = "6";
     public static string Minor = "2";
     public static string Patch = "4";
-    public static string PreReleaseTag = "16";
+    public static string PreReleaseTag = "";
     public static string PreReleaseTagWithDash = "";
     public static string PreReleaseLabel = "";
     public static string PreReleaseLabelWithDash = "";

@@ -56,8 +56,8 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Models
             MeasuringUnitName = measuringUnitName;
             Quantity = quantity;
             Price = price;
-            // Discount is derived, not passed in: Price 100 with resultSum 90 gives Discount -10.
-            Discount = resultSum - Price;
+            // Discount is derived, not passed in: Price 100, quantity 2 with resultSum 180 gives Discount -20.
+            Discount = resultSum - Price * quantity;
             ResultSum = resultSum;
             TaxRate = vatRate;
         }

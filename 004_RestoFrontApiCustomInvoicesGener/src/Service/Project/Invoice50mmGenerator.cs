@@ -96,9 +96,9 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
                 // PadRight only pads to at least 10 characters and never truncates; for example "2
                 // X 3.50" (8 chars) becomes "2 X 3.50  ", while longer text passes unchanged.
                 result.Add(_xElementCreator.GetPair(item.Name, $"{item.Amount} X {item.Price:F2}".PadRight(10)));
-                // When no tax category matches, tax is null and this line shows only the price and
-                // a trailing space.
-                result.Add(_xElementCreator.GetPair("", $"{item.Price:F2} {tax}".PadRight(10)));
+                // The line sum, amount times price. When no tax category matches, tax is null and
+                // this line shows only the sum and a trailing space.
+                result.Add(_xElementCreator.GetPair("", $"{item.Amount * item.Price:F2} {tax}".PadRight(10)));
             }
 
             result.Add(_xElementCreator.GetLine());
