@@ -91,13 +91,13 @@ namespace Tests
         public void StoredDocumentComesBackAsPrintedAndUnreadableBytesGiveTheDefault()
         {
             using var host = TestHost.Start(new StringWriter());
-            var convector = new DocumentConvector(new PluginContextWrapper());
+            var converter = new DocumentConverter(new PluginContextWrapper());
             var markup = XElement.Parse("<doc><center>a</center><pair left=\"b\" right=\"c\" /><center>d</center></doc>");
 
-            var document = convector.BytesToDocument(convector.DocumentToBytes(new Document { Markup = markup }));
+            var document = converter.BytesToDocument(converter.DocumentToBytes(new Document { Markup = markup }));
 
             Assert.Equal(markup.ToString(), document.Markup.ToString());
-            Assert.Null(convector.BytesToDocument(new byte[] { 0xff, 0 }).Markup);
+            Assert.Null(converter.BytesToDocument(new byte[] { 0xff, 0 }).Markup);
         }
 
         [Fact]

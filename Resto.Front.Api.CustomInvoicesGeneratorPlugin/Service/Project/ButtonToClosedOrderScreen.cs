@@ -9,15 +9,15 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
 {
 	internal class ButtonToClosedOrderScreen : IButtonToClosedOrderScreen
 	{
-		private DocumentConvector _documentConvector;
+		private DocumentConverter _documentConverter;
 		private readonly IPrintDocument _printDocument;
 		private readonly ILog _log;
 		private readonly IStorage _storage;
 
 		public ButtonToClosedOrderScreen(IPluginContextWrapper pluginContext, IStorage storage,
-			IPrintDocument printDocument, DocumentConvector documentConvector)
+			IPrintDocument printDocument, DocumentConverter documentConverter)
 		{
-			_documentConvector = documentConvector;
+			_documentConverter = documentConverter;
 			_printDocument = printDocument;
 			_log = pluginContext.Log;
 			_storage = storage;
@@ -41,7 +41,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
 
 				// Unreadable bytes come back as an empty default document rather than an
 				// exception, so that is what gets printed.
-				var document = _documentConvector.BytesToDocument(receipt.ReceiptBytes);
+				var document = _documentConverter.BytesToDocument(receipt.ReceiptBytes);
 				_printDocument.Print(document, tuple.order);
 			}
 			catch (Exception e)

@@ -13,9 +13,9 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Storages
 	/// </summary>
 	internal sealed class Storage : IStorage
 	{
-		public Storage(IPluginContextWrapper pluginContext, DocumentConvector documentConvector)
+		public Storage(IPluginContextWrapper pluginContext, DocumentConverter documentConverter)
 		{
-			_documentConvector = documentConvector;
+			_documentConverter = documentConverter;
 			_log = pluginContext.Log;
 			_lock = new object();
 		}
@@ -26,7 +26,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Storages
 			lock (_lock)
 			{
 				_log.StartMethod("orderId is", orderId);
-				var documentBytes = _documentConvector.DocumentToBytes(document);
+				var documentBytes = _documentConverter.DocumentToBytes(document);
 				using (var dbContext = new PluginDbContext())
 				{
 					var receipt = Receipt.Create(orderId, documentBytes);
@@ -75,7 +75,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Storages
 
 		#region private member
 
-		private DocumentConvector? _documentConvector;
+		private DocumentConverter? _documentConverter;
 
 		#endregion
 		private readonly ILog _log;

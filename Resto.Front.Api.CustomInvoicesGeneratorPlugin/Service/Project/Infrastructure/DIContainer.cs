@@ -49,7 +49,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Infrastr
             services.AddSingleton<IPrintDocument, PrintDocument>();    
             services.AddSingleton<IValidator, Validator>();
             services.AddSingleton<IStorage, Storages.Storage>();           
-            services.AddSingleton<DocumentConvector>();         
+            services.AddSingleton<DocumentConverter>();         
             services.AddSingleton<XElementCreator>();
 
             services.AddHostedService<Subscription>();

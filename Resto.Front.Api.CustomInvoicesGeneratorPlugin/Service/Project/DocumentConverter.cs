@@ -7,12 +7,12 @@ using Resto.Front.Api.Data.Print;
 
 namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
 {
-	internal sealed class DocumentConvector
+	internal sealed class DocumentConverter
 	{
 		private readonly ILog _log;
 		private readonly Document _defaultDocument;
 
-		public DocumentConvector(IPluginContextWrapper pluginContext)
+		public DocumentConverter(IPluginContextWrapper pluginContext)
 		{
 			_log = pluginContext.Log;
 			_defaultDocument = new Document();
