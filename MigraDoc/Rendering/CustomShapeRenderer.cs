@@ -26,10 +26,10 @@ namespace MigraDoc.Rendering
         // Providers are tried in registration order and the first non-null renderer wins, so
         // earlier registrations take precedence for the same shape; no render info exists yet at
         // this stage, so providers get null for it.
-        var tmpShapeRenderer= customProvider(gfx, customShape, null, fieldInfos);
-        if (tmpShapeRenderer != null)
+        var shapeRenderer = customProvider(gfx, customShape, null, fieldInfos);
+        if (shapeRenderer != null)
         {
-          return tmpShapeRenderer;
+          return shapeRenderer;
         }
       }
       // Reached when no provider is registered or all of them return null.
@@ -42,10 +42,10 @@ namespace MigraDoc.Rendering
       {
         // The cast throws InvalidCastException before any provider runs if the render info's
         // document object is not a CustomShape.
-        var tmpShapeRenderer = customProvider(gfx, (CustomShape)renderInfo.DocumentObject, renderInfo, fieldInfos);
-        if (tmpShapeRenderer != null)
+        var shapeRenderer = customProvider(gfx, (CustomShape)renderInfo.DocumentObject, renderInfo, fieldInfos);
+        if (shapeRenderer != null)
         {
-          return tmpShapeRenderer;
+          return shapeRenderer;
         }
       }
       throw new ApplicationException(String.Format("{0}: Invalid custom shape ({1})", nameof(CustomShapeRenderer), renderInfo.DocumentObject.GetType().Name));
