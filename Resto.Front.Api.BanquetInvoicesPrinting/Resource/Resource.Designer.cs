@@ -51,9 +51,9 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Resource {
             }
         }
         
-        internal static string CouneterPosition {
+        internal static string CounterPosition {
             get {
-                return ResourceManager.GetString("CouneterPosition", resourceCulture);
+                return ResourceManager.GetString("CounterPosition", resourceCulture);
             }
         }
         

@@ -39,10 +39,10 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
             rowCaptions.Format.Alignment = ParagraphAlignment.Center;
 
             // Any payment on the order, prepaid or not, switches the title to an advance invoice.
-            var exhibitionType = order.Payments.Count > 0
+            var documentTitle = order.Payments.Count > 0
                 ? Resource.Resource.AdvanceInvoice
                 : Resource.Resource.ProFormaInvoice;
-            rowCaptions.Cells[0].AddParagraph(exhibitionType);
+            rowCaptions.Cells[0].AddParagraph(documentTitle);
 
             rowCaptions.Cells[1].Shading.Color = Colors.White;
             rowCaptions.Cells[2].AddParagraph(Resource.Resource.PlaceAndDate ?? "");

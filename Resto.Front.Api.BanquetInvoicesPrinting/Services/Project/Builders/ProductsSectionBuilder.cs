@@ -58,7 +58,7 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
             productTable.AddColumn("2cm");
 
             AddRows(productTable, Colors.LightGray, 
-                Resource.Resource.CouneterPosition, 
+                Resource.Resource.CounterPosition, 
                 Resource.Resource.NameOfTheProductOrService,
                 Resource.Resource.MeasuringUnitName, 
                 Resource.Resource.Quantity, 
@@ -125,17 +125,12 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
 
             // One subtotal row per distinct VAT rate; example: items at 8% and 23% give two rows.
             var groupedProduct = products.GroupBy(x => x.TaxRate).Select(group =>
+            new
             {
-                var totalRateNetValue = group.Sum(p => p.NetTotal);
-                var totalRateVatAmount = group.Sum(p => p.VatTotal);
-                var totalRateGrossValue = group.Sum(p => p.GrossTotal);
-                return new
-                {
-                    TotalNetValue = totalRateNetValue,
-                    TotalVatAmount = totalRateVatAmount,
-                    TotalGrossValue = totalRateGrossValue,
-                    VatRate = group.Key
-                };
+                TotalNetValue = group.Sum(p => p.NetTotal),
+                TotalVatAmount = group.Sum(p => p.VatTotal),
+                TotalGrossValue = group.Sum(p => p.GrossTotal),
+                VatRate = group.Key
             });
 
             // Only the first rate row prints the caption in the net price column; the rest keep
@@ -167,8 +162,8 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
             string quantity, 
             string netPrice, 
             string netWorth,
-            string vATRate, 
-            string vATAmount, 
+            string vatRate, 
+            string vatAmount, 
             string valueWithVAT,
             ParagraphAlignment paragraphAlignment = ParagraphAlignment.Left,
             bool hideColumns = false,
@@ -209,8 +204,8 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
             }
             
             row.Cells[NetWorth].AddParagraph(netWorth);
-            row.Cells[VATRate].AddParagraph(vATRate);
-            row.Cells[VATAmount].AddParagraph(vATAmount);
+            row.Cells[VATRate].AddParagraph(vatRate);
+            row.Cells[VATAmount].AddParagraph(vatAmount);
             row.Cells[ValueWithVAT].AddParagraph(valueWithVAT);           
         }
     }

@@ -66,10 +66,10 @@ namespace Resto.Front.Api.BanquetInvoicesPrinting.Services.Project.Builders
         public string GetBuyerDetailsInfo(Guid eInvoiceOrganizationId)
         {
             _log.StartMethod();
-            var organizationObject = PluginContext.Operations.GetOrganizationDetailsById(eInvoiceOrganizationId);
-            var buyerDetailsInfo = $"{organizationObject.Name}.\n" +
-                                   $"{TaxIdText}{organizationObject.AccountingReasonCode}.\n" +
-                                   $"{organizationObject.FullAddressCity}, {organizationObject.FullAddressStreet}.";
+            var organization = PluginContext.Operations.GetOrganizationDetailsById(eInvoiceOrganizationId);
+            var buyerDetailsInfo = $"{organization.Name}.\n" +
+                                   $"{TaxIdText}{organization.AccountingReasonCode}.\n" +
+                                   $"{organization.FullAddressCity}, {organization.FullAddressStreet}.";
             _log.FinishMethod("BuyerDetailsInfo is", buyerDetailsInfo);
             return buyerDetailsInfo;
         }
