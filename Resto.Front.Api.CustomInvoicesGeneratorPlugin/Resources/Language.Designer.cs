@@ -135,9 +135,9 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Resources {
             }
         }
         
-        internal static string Pricetext {
+        internal static string PriceText {
             get {
-                return ResourceManager.GetString("Pricetext", resourceCulture);
+                return ResourceManager.GetString("PriceText", resourceCulture);
             }
         }
         
@@ -177,9 +177,9 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Resources {
             }
         }
         
-        internal static string TestBank {
+        internal static string BankDetailsText {
             get {
-                return ResourceManager.GetString("TestBank", resourceCulture);
+                return ResourceManager.GetString("BankDetailsText", resourceCulture);
             }
         }
         

@@ -43,7 +43,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 
             row.Format.Alignment = ParagraphAlignment.Center;
 
-            row.Cells[0].AddParagraph(Language.TestBank);
+            row.Cells[0].AddParagraph(Language.BankDetailsText);
 
             row = table.AddRow();
 
