@@ -25,7 +25,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin
         private readonly IServiceProvider _serviceProvider;
         
 
-        private readonly IValidator _validate;
+        private readonly IValidator _validator;
 
         private readonly CompositeDisposable _subscriptions = new CompositeDisposable();
 
@@ -39,16 +39,16 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin
                 // _mainSynchronizationContext as the current context.
                 SynchronizationContext.SetSynchronizationContext(_mainSynchronizationContext);
 
-                var sp = new DIContainer();
-                _serviceProvider = sp.Services;
+                var container = new DIContainer();
+                _serviceProvider = container.Services;
 
-                _validate = _serviceProvider.GetRequiredService<IValidator>();
+                _validator = _serviceProvider.GetRequiredService<IValidator>();
                
 
 
                 // Registered before the licence and config checks, so the container is disposed
                 // with _subscriptions even when a check throws.
-                _subscriptions.Add(sp);
+                _subscriptions.Add(container);
 
                 if (!LicenseValidator.IsLicenseValid())
                     throw new PluginSettingsException(Language.DeveloperLicenseIsNotSupported);
@@ -56,7 +56,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin
 
                 // Runs only after the licence check passes; the validator's message becomes the
                 // exception text.
-                if (!_validate.IsValidConfig(out var message))
+                if (!_validator.IsValidConfig(out var message))
                     throw new PluginSettingsException(message);
 
                 PluginContext.Operations.AddNotificationMessage($"{Language.PluginStartedSuccessfully} {GlobalConst.NamePlugin}", GlobalConst.NamePlugin);

@@ -27,7 +27,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
 		{
 			ToggleButton();
 			_pluginContext.Operation.UpdatePaymentScreenButtonState(
-				tuple.data.Item1,
+				tuple.data.paymentModeId,
 				default,
 				IsInvoicePrintButtonEnabled,
 				default,

@@ -55,8 +55,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project
             renders.AddRange(GetDocumentBody(chequeTask));
             renders.AddRange(GetDocumentFooter(chequeTask));
 
-            var qrXml = GetQr(chequeTask);
-            renders.Add(qrXml);
+            renders.Add(GetQr(chequeTask));
 
             _log.FinishMethod();
 

@@ -69,9 +69,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
             // The printing date and the payment deadline are both today, formatted dd.MM.yyyy.
             row.Cells[0].AddParagraph(DateTime.Now.ToString("dd.MM.yyyy"));
 
-            var paymentRow = GetPayments(order.Payments);
-
-            row.Cells[2].AddParagraph(paymentRow);
+            row.Cells[2].AddParagraph(GetPayments(order.Payments));
 
             row.Cells[4].AddParagraph(DateTime.Now.ToString("dd.MM.yyyy"));
 

@@ -26,15 +26,14 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
             var table = section.AddTable();
             table.Borders.Width = 0.75;
 
-            var column = table.AddColumn("8cm");
+            table.AddColumn("8cm");
             // This middle column is the unbordered gap between buyer and seller; the widths total
             // 8 + 1.5 + 8 = 17.5cm.
-            var firstColumn = table.AddColumn("1.5cm");
-            firstColumn.Borders.Visible = false;
-            firstColumn.Shading.Color = Colors.White;
-            var lastColumn = table.AddColumn("8cm");
+            var gapColumn = table.AddColumn("1.5cm");
+            gapColumn.Borders.Visible = false;
+            gapColumn.Shading.Color = Colors.White;
+            table.AddColumn("8cm");
 
-            // add 1 row
             var row = table.AddRow();
             row.Shading.Color = Colors.LightGray;
             row.Format.Alignment = ParagraphAlignment.Center;
@@ -45,10 +44,10 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
             row.Cells[1].Shading.Color = Colors.White;
             row.Cells[2].AddParagraph(Language.SignatureSeller);
             // This second row, left empty, is where buyer and seller sign.
-            var signatureRowBuyer = table.AddRow();
-            signatureRowBuyer.Cells[0].AddParagraph(string.Empty);
+            var signatureRow = table.AddRow();
+            signatureRow.Cells[0].AddParagraph(string.Empty);
 
-            signatureRowBuyer.Cells[2].AddParagraph(string.Empty);
+            signatureRow.Cells[2].AddParagraph(string.Empty);
             
             PluginLog.FinishMethod(_log);
         }

@@ -48,7 +48,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 		/// Count of leading cells whose borders are hidden on total rows, which leaves only the
 		/// last three cells framed.
 		/// </summary>
-		private const int HideColumnsUpToTheFourth = 6;
+		private const int HideColumnsUpToTheSixth = 6;
 
 		public void Build(Section section, IOrder order, ChequeTask chequeTask)
 		{
@@ -75,7 +75,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 				Language.ProductNameText,
 				Language.MeasureText,
 				Language.Amount,
-				Language.Pricetext,
+				Language.PriceText,
 				Language.DiscountText,
 				$"{Language.VATText} %",
 				Language.DiscountedAmountText
@@ -206,39 +206,39 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 			Color? netPriceColor = default,
 			bool printNetPrice = true)
 		{
-			var firstRow = table.AddRow();
+			var row = table.AddRow();
 
 			if (hideColumns)
 			{
-				for (var i = 0; i < HideColumnsUpToTheFourth; i++)
+				for (var i = 0; i < HideColumnsUpToTheSixth; i++)
 				{
-					firstRow.Cells[i].Borders.Color = Colors.Transparent;
-					firstRow.Cells[i].Borders.Visible = false;
+					row.Cells[i].Borders.Color = Colors.Transparent;
+					row.Cells[i].Borders.Visible = false;
 				}
 			}
 
 			if (color != null)
 			{
-				firstRow.Shading.Color = color.Value;
+				row.Shading.Color = color.Value;
 			}
 
-			firstRow.Format.Alignment = paragraphAlignment;
-			firstRow.Cells[CounterPosition].AddParagraph(counterPosition);
-			firstRow.Cells[1].AddParagraph(code);
-			firstRow.Cells[2].AddParagraph(productName);
-			firstRow.Cells[MeasuringUnitName].AddParagraph(measuringUnitName);
+			row.Format.Alignment = paragraphAlignment;
+			row.Cells[CounterPosition].AddParagraph(counterPosition);
+			row.Cells[Code].AddParagraph(code);
+			row.Cells[ProductName].AddParagraph(productName);
+			row.Cells[MeasuringUnitName].AddParagraph(measuringUnitName);
 			if (netPriceColor != null)
 			{
-				firstRow.Cells[4].Shading.Color = netPriceColor.Value;
+				row.Cells[Amount].Shading.Color = netPriceColor.Value;
 			}
 			if (printNetPrice)
 			{
-				firstRow.Cells[Amount].AddParagraph(amount);
+				row.Cells[Amount].AddParagraph(amount);
 			}
-			firstRow.Cells[Price].AddParagraph(price);
-			firstRow.Cells[Discount].AddParagraph(discount);
-			firstRow.Cells[Vat].AddParagraph(vat);
-			firstRow.Cells[ResultSum].AddParagraph(resultSum);
+			row.Cells[Price].AddParagraph(price);
+			row.Cells[Discount].AddParagraph(discount);
+			row.Cells[Vat].AddParagraph(vat);
+			row.Cells[ResultSum].AddParagraph(resultSum);
 		}
 	}
 }

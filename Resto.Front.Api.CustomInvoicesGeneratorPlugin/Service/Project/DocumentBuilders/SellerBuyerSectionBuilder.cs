@@ -28,13 +28,13 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 		{
 			PluginLog.StartMethod(_log);
 
-			var foundedByTable = section.AddTable();
-			foundedByTable.Borders.Width = 0.75;
-			foundedByTable.AddColumn("8cm");
-			foundedByTable.AddColumn("1.5cm").Borders.Visible = false;
-			foundedByTable.AddColumn("8cm");
+			var sellerBuyerTable = section.AddTable();
+			sellerBuyerTable.Borders.Width = 0.75;
+			sellerBuyerTable.AddColumn("8cm");
+			sellerBuyerTable.AddColumn("1.5cm").Borders.Visible = false;
+			sellerBuyerTable.AddColumn("8cm");
 
-			var header = foundedByTable.AddRow();
+			var header = sellerBuyerTable.AddRow();
 			header.Shading.Color = Colors.LightGray;
 			header.Format.Alignment = ParagraphAlignment.Center;
 			header.Cells[0].AddParagraph(Language.TextRecipient);
@@ -42,7 +42,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 			header.Cells[1].Shading.Color = Colors.White;
 			header.Cells[2].AddParagraph(Language.TextSupplier);
 
-			var content = foundedByTable.AddRow();
+			var content = sellerBuyerTable.AddRow();
 			content.Cells[0].AddParagraph(GetBuyerDetailsInfo(chequeTask.CustomerDetailsInfo));
 			content.Cells[2].AddParagraph(GetSellerDetailsInfo());
 

@@ -57,7 +57,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Infrastr
 
             _subscriptions.Add(_pluginContext.Operation.RegisterChequeTaskProcessor(_chequeTaskProcessor));
 
-            _subscriptions.Add(_pluginContext.Notification.CurrentCultureChanged.Subscribe(xc => InitLocalization(xc.Item1, xc.Item2)));
+            _subscriptions.Add(_pluginContext.Notification.CurrentCultureChanged.Subscribe(cultures => InitLocalization(cultures.Item1, cultures.Item2)));
 
             _subscriptions.Add(_pluginContext.Operation.AddButtonToClosedOrderScreen("50mm", _buttonToClosedOrderScreen.InvoicePrinting, GlobalConst.PrintReceiptIcon));
         }

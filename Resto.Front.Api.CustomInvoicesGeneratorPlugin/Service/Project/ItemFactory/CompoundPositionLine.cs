@@ -24,40 +24,40 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.ItemFact
         /// </summary>
         internal static IEnumerable<Order> FromOrderRootItem(IOrderCompoundItem compoundItem)
         {
-            var prmComponent = compoundItem.PrimaryComponent;
-            var secComponent = compoundItem.SecondaryComponent;
+            var primaryComponent = compoundItem.PrimaryComponent;
+            var secondaryComponent = compoundItem.SecondaryComponent;
 
-            IEnumerable<BaseItem> rootCompoundItemParams = Array.Empty<BaseItem>();
+            IEnumerable<BaseItem> primaryLineModifiers = Array.Empty<BaseItem>();
             if (compoundItem.CommonModifiers.Count > 0)
             {
-                rootCompoundItemParams = ModifierPositionLine.FromOrderRootItem(compoundItem.CommonModifiers);
+                primaryLineModifiers = ModifierPositionLine.FromOrderRootItem(compoundItem.CommonModifiers);
             }
 
             // A half-and-half dish splits its amount evenly, so each half gets half the quantity;
             // for example an amount of 3 gives 1.5 per half. Without a second half the primary
             // gets the whole amount.
-            var componentAmount = secComponent != null
+            var componentAmount = secondaryComponent != null
                 ? compoundItem.Amount * 0.5m
                 : compoundItem.Amount;
 
-            var prmComponentParams = ModifierPositionLine.FromOrderRootItem(prmComponent.Modifiers);
+            var primaryModifiers = ModifierPositionLine.FromOrderRootItem(primaryComponent.Modifiers);
 
             // Common modifiers go only on the primary line, ahead of its own modifiers, so they
             // are invoiced once rather than on both halves.
-            rootCompoundItemParams = rootCompoundItemParams.Concat(prmComponentParams);
+            primaryLineModifiers = primaryLineModifiers.Concat(primaryModifiers);
             yield return new CompoundPositionLine(
-                component: prmComponent,
+                component: primaryComponent,
                 qty: componentAmount,
-                modifiers: new List<BaseItem>(rootCompoundItemParams)
+                modifiers: new List<BaseItem>(primaryLineModifiers)
             );
 
-            if (secComponent != null)
+            if (secondaryComponent != null)
             {
-                var secComponentParams = ModifierPositionLine.FromOrderRootItem(secComponent.Modifiers);
+                var secondaryModifiers = ModifierPositionLine.FromOrderRootItem(secondaryComponent.Modifiers);
                 yield return new CompoundPositionLine(
-                    component: secComponent,
+                    component: secondaryComponent,
                     qty: componentAmount,
-                    modifiers: new List<BaseItem>(secComponentParams)
+                    modifiers: new List<BaseItem>(secondaryModifiers)
                 );
             }
         }

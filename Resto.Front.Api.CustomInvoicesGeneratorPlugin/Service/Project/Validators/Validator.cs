@@ -92,7 +92,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Validato
                 {
                     // Optional properties are logged as a warning and never added to the error
                     // text.
-                    _log.DebugWarn(name + " " + "is null or empty");
+                    _log.DebugWarn(name + " " + _logNullMessage);
                     continue;
                 }
                 else if(string.IsNullOrEmpty(property.GetValue(_settingsProvider) as string))
