@@ -154,8 +154,7 @@ namespace Resto.Front.Api.CustomInvoicesGeneratorPlugin.Service.Project.Document
 					{
 						VatRate = group.Key,
 						TaxBase = group.Sum(p => p.GetNetTotal()),
-						Vat = group.Sum(p => p.CalculateNetTax()),
-						NetTax = group.Sum(p => p.CalculateNetTax())
+						Vat = group.Sum(p => p.CalculateNetTax())
 					}
 				);
 
